@@ -1,0 +1,4 @@
+public static class Preferences
+{
+	public const string PREF_SOUND_ON = "SoundOn";
+}
