@@ -18,8 +18,7 @@ namespace UnityEngine.Advertisements
 {
 	public class MetaData : Dictionary<string, object>
 	{
-		public string category;
-		public MetaData(string category) { this.category = category; }
+		public MetaData(string category) { }
 		public void Set(string key, object value) => this[key] = value;
 	}
 
