@@ -17,7 +17,7 @@ public class AgressiveAnimal : NeutralAnimalIA {
         int val = UnityEngine.Random.Range(0, 101);
 
         // The shared IsSharkAttacking flag lets only one animal charge at a time. It is cleared
-        // again on contact with the "Finish" trigger.
+        // again on contact with the "Finish" trigger, on death, or when the charge runs out.
         if (_state != AnimalState.DEAD && val <= ProbabiltyOfAttacking && !GameController.Instance.IsSharkAttacking)
         {
             GameController.Instance.IsSharkAttacking = true;
@@ -39,8 +39,10 @@ public class AgressiveAnimal : NeutralAnimalIA {
     IEnumerator RunInFearAfterSeconds(float secs)
     {
         yield return new WaitForSeconds(secs);
-        if (_state != AnimalState.DEAD)
+        // Only the first routine to end a charge flees; a dead or already fleeing animal is left.
+        if (_state == AnimalState.ATTACKING)
         {
+            GameController.Instance.IsSharkAttacking = false;
             ChangeDestination();
             _state = AnimalState.RUNNING;
             yield return new WaitForSeconds(secs * 2);
@@ -58,7 +60,7 @@ public class AgressiveAnimal : NeutralAnimalIA {
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.gameObject.tag == "Finish")
+        if (col.gameObject.tag == "Finish" && _state == AnimalState.ATTACKING)
         {
             _anim.Play(AttackAnim);
             // Passing true bypasses the controller's hit cooldown.

@@ -62,6 +62,9 @@ public class AnimalIA : MonoBehaviour
         // Already-dead animals are ignored, so repeated hits never count a kill twice.
         if (_state != AnimalState.DEAD)
         {
+            // A charge that ends in death frees the shared attack flag for the next animal.
+            if (_state == AnimalState.ATTACKING)
+                GameController.Instance.IsSharkAttacking = false;
             _state = AnimalState.DEAD;
 
             if (DeathAnim != string.Empty)

@@ -187,7 +187,7 @@ public class GameController : Bigfoot.Singleton<GameController>
         }
 
         // Reached on timeout or once GameRunning goes false after a win or loss. _gameEnded stops
-        // a won level from also being lost.
+        // a level that was already won or lost from ending again.
         Timer.text = string.Empty;
         _canBeAttacked = false;
         TimerEnded();
@@ -206,6 +206,7 @@ public class GameController : Bigfoot.Singleton<GameController>
 
     private void GameOver()
     {
+        _gameEnded = true;
         GameRunning = false;
         LevelLostPanel.SetActive(true);
         PauseButton.SetActive(false);

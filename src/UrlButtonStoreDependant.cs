@@ -9,6 +9,6 @@ public class UrlButtonStoreDependant : MonoBehaviour {
 	/// NGUI sends OnClick by name, so keep this signature unchanged.
 	/// </summary>
 	void OnClick () {
-		Application.OpenURL (this.AndroidURL);
+		Application.OpenURL (Application.platform == RuntimePlatform.IPhonePlayer ? this.IosURL : this.AndroidURL);
 	}
 }

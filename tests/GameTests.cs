@@ -202,7 +202,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void OneSharkChargesAtATimeAndItsBiteFreesTheNextCharge()
+	public void OneSharkChargesAtATimeAndItsBiteOrDeathFreesTheNext()
 	{
 		GameController game = Program.Game();
 		AgressiveAnimal first = Program.Shark("Shark1", -10), second = Program.Shark("Shark2", 10);
@@ -222,12 +222,14 @@ public class GameTests
 		Assert.False(game.IsSharkAttacking);
 		Do("shoot");
 		Assert.True(game.IsSharkAttacking);
+		Do("send Shark1 Hit", "shoot");
+		Assert.True(second.GetComponent<Animation>().IsPlaying("run"));
 	}
 
 	[Fact]
 	public void AChargingSharkFleesAfterItsCourageAndWandersAfterTwiceThat()
 	{
-		Program.Game();
+		GameController game = Program.Game();
 		AgressiveAnimal shark = Program.Shark("Shark1", 0);
 		shark.RunSpeed = 0;
 		shark.WanderRadius = 1000;
@@ -237,6 +239,7 @@ public class GameTests
 		Do("wait 0.2");
 		Assert.NotEqual(new Vector3(), agent.destination);
 		Assert.True(shark.GetComponent<Animation>().IsPlaying("run"));
+		Assert.False(game.IsSharkAttacking);
 		Do("wait 9.8");
 		Assert.True(shark.GetComponent<Animation>().IsPlaying("run"));
 		Do("wait 0.2");
@@ -286,11 +289,14 @@ public class GameTests
 	}
 
 	[Fact]
-	public void TheStoreButtonOpensTheAndroidAddress()
+	public void TheStoreButtonOpensThePlatformsAddress()
 	{
 		UrlButtonStoreDependant store = Program.Store();
 		Do("send StoreButton OnClick");
 		Assert.Contains("Open " + store.AndroidURL, _screen.ToString());
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Do("send StoreButton OnClick");
+		Assert.Contains("Open " + store.IosURL, _screen.ToString());
 	}
 
 	[Fact]
