@@ -202,7 +202,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void OneSharkChargesAtATimeAndItsBiteOrDeathFreesTheNext()
+	public void OneSharkChargesAtATimeAndItsBiteOrDeathFreesTheNextCharge()
 	{
 		GameController game = Program.Game();
 		AgressiveAnimal first = Program.Shark("Shark1", -10), second = Program.Shark("Shark2", 10);
