@@ -246,7 +246,7 @@ public class GameController : Bigfoot.Singleton<GameController>
 
             int n = NGUITools.RandomRange(1, 2);
             
-            SoundManager.PlaySFX("hit" + n.ToString(), false, 0f, float.MaxValue, float.MaxValue, default(Vector3), null);
+            SoundManager.PlaySFX("hit" + n);
 
             BloodTween.ResetToBeginning();
             BloodTween.PlayForward();

@@ -15,6 +15,5 @@ public static class SoundManager
 
 	public static void PlaySFX(GameObject target, AudioClip clip) => Console.WriteLine(target.name + " sounds " + clip.name);
 
-	public static void PlaySFX(string clipName, bool looping, float delay, float volume, float pitch, Vector3 location, Action runOnEndFunction)
-		=> Console.WriteLine("Sound " + clipName);
+	public static void PlaySFX(string clipName) => Console.WriteLine("Sound " + clipName);
 }
