@@ -128,9 +128,9 @@ public class GameController : Bigfoot.Singleton<GameController>
         GeneralEventSystem.Instance.LoadLevelWithConfig("Map", _dto);
     }
 
-    private void LevelLoaded(ISceneDTO obj)
+    private void LevelLoaded(ISceneDTO config)
     {
-        _dto = (ISMLevelDTO)obj;
+        _dto = (ISMLevelDTO)config;
 
         // levelNumber is 1-based and must not exceed the number of Objectives.
         Objectives[_dto.levelNumber - 1].SetActive(true);

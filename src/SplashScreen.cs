@@ -34,9 +34,9 @@ public class SplashScreen : MonoBehaviour {
 		StatusText = string.Empty;
 	}
 
-	void LevelIsLoading (float obj){
+	void LevelIsLoading (float progress){
 		// The cast truncates: 99.9 shows "99%".
-		PercentageCompleted = string.Format ("{0}%", ((int)obj));
+		PercentageCompleted = string.Format ("{0}%", (int)progress);
 	}
 
 	void LevelIsReady (){
